@@ -1,0 +1,10 @@
+/// <summary>
+/// Lens flare looks; Combined uses both.
+/// </summary>
+[System.Serializable]
+public enum LensflareStyle34
+{
+	Ghosting,
+	Anamorphic,
+	Combined,
+}

@@ -1,0 +1,95 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class timer : MonoBehaviour
+{
+	public  float timeLeft1 = 180f;
+
+	public  float timeLeft2 = 120f;
+
+	public  float timeLeft3 = 90f;
+
+	public  float timeLeft4 = 60f;
+
+	public object minutes = null;
+
+	public Texture cock = null;
+
+	public object seconds = null;
+
+	public object str = null;
+
+	public GUISkin skin = null;
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		// Each level from 2 to 5 counts down its own field: 180, 120, 90 and 60 seconds.
+		if (Application.loadedLevel == 2)
+		{
+			timeLeft1 -= Time.deltaTime;
+			minutes = Mathf.Floor(timeLeft1 / 60f);
+			// At 125.7 s this gives 2 and 5, which shows as "2:5" with no padding on the seconds.
+			seconds = Mathf.Floor(timeLeft1 % 60f);
+			str = minutes.ToString() + ":" + seconds.ToString();
+			// Below zero the GUIText keeps its last value, but str keeps updating.
+			if (!(timeLeft1 < 0f))
+			{
+				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+			}
+		}
+		if (Application.loadedLevel == 3)
+		{
+			timeLeft2 -= Time.deltaTime;
+			minutes = Mathf.Floor(timeLeft2 / 60f);
+			seconds = Mathf.Floor(timeLeft2 % 60f);
+			str = minutes.ToString() + ":" + seconds.ToString();
+			if (!(timeLeft2 < 0f))
+			{
+				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+			}
+		}
+		if (Application.loadedLevel == 4)
+		{
+			timeLeft3 -= Time.deltaTime;
+			minutes = Mathf.Floor(timeLeft3 / 60f);
+			seconds = Mathf.Floor(timeLeft3 % 60f);
+			str = minutes.ToString() + ":" + seconds.ToString();
+			if (!(timeLeft3 < 0f))
+			{
+				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+			}
+		}
+		if (Application.loadedLevel == 5)
+		{
+			timeLeft4 -= Time.deltaTime;
+			minutes = Mathf.Floor(timeLeft4 / 60f);
+			seconds = Mathf.Floor(timeLeft4 % 60f);
+			str = minutes.ToString() + ":" + seconds.ToString();
+			if (!(timeLeft4 < 0f))
+			{
+				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+			}
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		if (skin)
+		{
+			GUI.skin = skin;
+		}
+		GUI.DrawTexture(new Rect((float)Screen.width * 0.81f, 0f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), cock);
+		// The leading "0" assumes a single-digit minute count; the y position is scaled by width,
+		// not height.
+		GUI.Label(new Rect((float)Screen.width * 0.926f, (float)Screen.width * 0.006f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), "0" + str.ToString(), skin.customStyles[1]);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

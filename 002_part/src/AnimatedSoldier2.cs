@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class AnimatedSoldier2 : MonoBehaviour {
+
+	void  Start (){
+		
+	}
+	
+	void  Update (){
+		
+
+	}
+}
