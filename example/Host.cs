@@ -127,20 +127,21 @@ public static class Host {
 		int shown = 0;
 		for (string line = "wait 0"; line != null && !Engine.Quitting; line = Console.ReadLine()) {
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			float seconds = FrameTime;
 			try {
 				switch (words[0]) {
 					case "tap": Engine.Tap(Number(words[1]), Number(words[2])); break;
 					case "key": Engine.PressKey(Enum.Parse<KeyCode>(words[1])); break;
 					case "axis": Engine.SetAxis(words[1], Number(words[2])); break;
 					case "button": Engine.SetButton(words[1], words[2] == "1"); break;
-					case "wait": break;
+					case "wait": seconds = Number(words[1]); break;
 					default: throw new FormatException();
 				}
 			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) {
 				Console.WriteLine("input: " + Usage);
 				continue;
 			}
-			Run(words[0] == "wait" ? Number(words[1]) : FrameTime);
+			Run(seconds);
 			Console.WriteLine("> " + line + "  (time " + Time.time.ToString("0.0", CultureInfo.InvariantCulture) + " s, scene " + Application.loadedLevel + ")");
 			for (int repeat; shown < Engine.Log.Count; shown += repeat) {
 				for (repeat = 1; shown + repeat < Engine.Log.Count && Engine.Log[shown + repeat] == Engine.Log[shown]; repeat++) {

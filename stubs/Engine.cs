@@ -105,7 +105,8 @@ namespace UnityEngine
 				Invocation invocation = invocations[i];
 				invocations.RemoveAt(i);
 				if (invocation.repeat > 0f) {
-					invocations.Add(new Invocation { target = invocation.target, method = invocation.method, due = invocation.due + invocation.repeat, repeat = invocation.repeat });
+					invocation.due += invocation.repeat;
+					invocations.Add(invocation);
 				}
 				if (!invocation.target.destroyed) {
 					Call(invocation.target, invocation.method);
