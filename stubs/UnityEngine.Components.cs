@@ -6,7 +6,6 @@ namespace UnityEngine
 {
 	public enum RigidbodyConstraints
 	{
-		None = 0,
 		FreezeAll = 126,
 	}
 

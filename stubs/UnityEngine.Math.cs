@@ -44,8 +44,6 @@ namespace UnityEngine
 			float length = current.magnitude + System.Math.Clamp(target.magnitude - current.magnitude, -maxMagnitudeDelta, maxMagnitudeDelta);
 			return From(to * length);
 		}
-
-		public override string ToString () { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
 	}
 
 	public struct Quaternion
