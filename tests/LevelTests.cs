@@ -34,8 +34,8 @@ public class LevelTests : Scene {
 	public void TimerTextStopsBelowZero () {
 		Host.Level(5);
 		Host.Run(60.5f);
-		Assert.Equal("0:0", GameObject.Find("Timer").GetComponent<GUIText>().text);
-		Assert.Contains(Engine.Drawn, d => d.StartsWith("label 0-1:-1 "));
+		Assert.Equal("0:00", GameObject.Find("Timer").GetComponent<GUIText>().text);
+		Assert.Contains(Engine.Drawn, d => d.StartsWith("label 00:00 "));
 	}
 
 	[Fact]
@@ -57,6 +57,12 @@ public class LevelTests : Scene {
 		Assert.True(soldier.animation.IsPlaying("MRG_Run"));
 		Host.Run(1f);
 		Assert.Equal(1, Count("sound footstep"));
+		Host.Run(2f);
+		Transform player = GameObject.Find("Player").transform;
+		player.position = new Vector3(0f, 0f, -40f);
+		float distance = Vector3.Distance(soldier.transform.position, player.position);
+		Host.Run(1f);
+		Assert.InRange(Vector3.Distance(soldier.transform.position, player.position), 0f, distance - 6f);
 	}
 
 	[Fact]
@@ -137,9 +143,12 @@ public class LevelTests : Scene {
 	}
 
 	[Fact]
-	public void LevelSoundIsDisabledOnGameOverOrLevelCompleteButNotByPauseAlone () {
+	public void LevelSoundIsDisabledOnPauseGameOverOrLevelComplete () {
 		AudioSource source = GameObject.Find("Level Sound").audio;
 		GamePlay.isPause = true;
+		Host.Run(Host.FrameTime);
+		Assert.False(source.enabled);
+		GamePlay.isPause = false;
 		Host.Run(Host.FrameTime);
 		Assert.True(source.enabled);
 		GamePlay.isGameOver = true;

@@ -107,8 +107,8 @@ public class RocketSoldierAI : MonoBehaviour
 				}
 			}
 		}
-		// Once the soldier is in range, shouldNotRun stays true, so the chase branch above never
-		// runs again even if the player later leaves range.
+		// While the soldier is in range, shouldNotRun keeps the chase branch above from running;
+		// once the player leaves range it is cleared and the chase resumes.
 		if (Vector3.Distance(model.position, player.position) <= attackDist)
 		{
 			target = GameObject.FindWithTag("Player").transform;
@@ -124,12 +124,13 @@ public class RocketSoldierAI : MonoBehaviour
 			// restored.
 			model.animation[attackAnim.name].layer = -1;
 			localSpeed = tempspeed;
+			shouldNotRun = false;
 		}
 	}
 
 	public virtual void HideRocket()
 	{
-		Destroy(GameObject.Find("Rocket(Clone)"));
+		Destroy(prefebRL);
 	}
 
 	public virtual void Attack()
@@ -215,8 +216,7 @@ public class RocketSoldierAI : MonoBehaviour
 					model.animation[attackAnim.name].layer = 2;
 					model.animation.Play(attackAnim.name);
 					isRocketFire = true;
-					// HideRocket destroys the first object found named "Rocket(Clone)", not
-					// necessarily this clone.
+					// HideRocket destroys this clone, the last one that this soldier fired.
 					Invoke("HideRocket", 5f);
 				}
 				else

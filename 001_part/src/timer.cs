@@ -33,10 +33,11 @@ public class timer : MonoBehaviour
 		{
 			timeLeft1 -= Time.deltaTime;
 			minutes = Mathf.Floor(timeLeft1 / 60f);
-			// At 125.7 s this gives 2 and 5, which shows as "2:5" with no padding on the seconds.
+			// At 125.7 s this gives 2 and 5, which shows as "2:05".
 			seconds = Mathf.Floor(timeLeft1 % 60f);
-			str = minutes.ToString() + ":" + seconds.ToString();
-			// Below zero the GUIText keeps its last value, but str keeps updating.
+			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
+			// Below zero the GUIText keeps its last value, but str keeps updating; the label shows
+			// the GUIText.
 			if (!(timeLeft1 < 0f))
 			{
 				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
@@ -47,7 +48,7 @@ public class timer : MonoBehaviour
 			timeLeft2 -= Time.deltaTime;
 			minutes = Mathf.Floor(timeLeft2 / 60f);
 			seconds = Mathf.Floor(timeLeft2 % 60f);
-			str = minutes.ToString() + ":" + seconds.ToString();
+			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
 			if (!(timeLeft2 < 0f))
 			{
 				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
@@ -58,7 +59,7 @@ public class timer : MonoBehaviour
 			timeLeft3 -= Time.deltaTime;
 			minutes = Mathf.Floor(timeLeft3 / 60f);
 			seconds = Mathf.Floor(timeLeft3 % 60f);
-			str = minutes.ToString() + ":" + seconds.ToString();
+			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
 			if (!(timeLeft3 < 0f))
 			{
 				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
@@ -69,7 +70,7 @@ public class timer : MonoBehaviour
 			timeLeft4 -= Time.deltaTime;
 			minutes = Mathf.Floor(timeLeft4 / 60f);
 			seconds = Mathf.Floor(timeLeft4 % 60f);
-			str = minutes.ToString() + ":" + seconds.ToString();
+			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
 			if (!(timeLeft4 < 0f))
 			{
 				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
@@ -86,7 +87,7 @@ public class timer : MonoBehaviour
 		GUI.DrawTexture(new Rect((float)Screen.width * 0.81f, 0f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), cock);
 		// The leading "0" assumes a single-digit minute count; the y position is scaled by width,
 		// not height.
-		GUI.Label(new Rect((float)Screen.width * 0.926f, (float)Screen.width * 0.006f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), "0" + str.ToString(), skin.customStyles[1]);
+		GUI.Label(new Rect((float)Screen.width * 0.926f, (float)Screen.width * 0.006f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), "0" + ((GUIText)GetComponent(typeof(GUIText))).text, skin.customStyles[1]);
 	}
 
 	public virtual void Main()

@@ -40,8 +40,8 @@ public class AudioEffects : MonoBehaviour {
 
 
 
-		// Later checks override earlier ones, so game over or completion always leaves audio
-		// disabled.
+		// Later checks override earlier ones, so pause, game over or completion always leaves
+		// audio disabled.
 		if (GamePlay.isPause) {
 			gameObject.audio.enabled = false ;
 				}
@@ -49,7 +49,7 @@ public class AudioEffects : MonoBehaviour {
 			gameObject.audio.enabled = true ;
 			}
 				
-				if(enimieslength.complete == false){
+				if(enimieslength.complete == false && !GamePlay.isPause){
 					gameObject.audio.enabled = true ;
 				}
 

@@ -179,9 +179,8 @@ public class MenuManager : MonoBehaviour {
 		hours = timeConsumed/3600f % 24f;
         minutes = timeConsumed/60f % 60f;
         seconds = timeConsumed % 60f;
-        // The fraction of a second is scaled to 0–99. The final % 60 also wraps values 60–99 back
-        // to 0–39.
-        miliSeconds = timeConsumed % 1f * 100f % 60f;
+        // The fraction of a second is scaled to 0–99.
+        miliSeconds = timeConsumed % 1f * 100f;
         
 		
 		GUI.skin = guiSkin;
