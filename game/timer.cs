@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 [System.Serializable]
@@ -38,9 +37,9 @@ public class timer : MonoBehaviour
 			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
 			// Below zero the GUIText keeps its last value, but str keeps updating; the label shows
 			// the GUIText.
-			if (!(timeLeft1 < 0f))
+			if (timeLeft1 >= 0f)
 			{
-				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+				GetComponent<GUIText>().text = (string)str;
 			}
 		}
 		if (Application.loadedLevel == 3)
@@ -49,9 +48,9 @@ public class timer : MonoBehaviour
 			minutes = Mathf.Floor(timeLeft2 / 60f);
 			seconds = Mathf.Floor(timeLeft2 % 60f);
 			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
-			if (!(timeLeft2 < 0f))
+			if (timeLeft2 >= 0f)
 			{
-				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+				GetComponent<GUIText>().text = (string)str;
 			}
 		}
 		if (Application.loadedLevel == 4)
@@ -60,9 +59,9 @@ public class timer : MonoBehaviour
 			minutes = Mathf.Floor(timeLeft3 / 60f);
 			seconds = Mathf.Floor(timeLeft3 % 60f);
 			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
-			if (!(timeLeft3 < 0f))
+			if (timeLeft3 >= 0f)
 			{
-				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+				GetComponent<GUIText>().text = (string)str;
 			}
 		}
 		if (Application.loadedLevel == 5)
@@ -71,9 +70,9 @@ public class timer : MonoBehaviour
 			minutes = Mathf.Floor(timeLeft4 / 60f);
 			seconds = Mathf.Floor(timeLeft4 % 60f);
 			str = minutes.ToString() + ":" + ((float)seconds).ToString("00");
-			if (!(timeLeft4 < 0f))
+			if (timeLeft4 >= 0f)
 			{
-				((GUIText)GetComponent(typeof(GUIText))).text = (string)Boo.Lang.Runtime.RuntimeServices.Coerce(str, typeof(string));
+				GetComponent<GUIText>().text = (string)str;
 			}
 		}
 	}
@@ -84,10 +83,10 @@ public class timer : MonoBehaviour
 		{
 			GUI.skin = skin;
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.81f, 0f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), cock);
+		GUI.DrawTexture(new Rect(Screen.width * 0.81f, 0f, Screen.width * 0.2f, Screen.height * 0.07f), cock);
 		// The leading "0" assumes a single-digit minute count; the y position is scaled by width,
 		// not height.
-		GUI.Label(new Rect((float)Screen.width * 0.926f, (float)Screen.width * 0.006f, (float)Screen.width * 0.2f, (float)Screen.height * 0.07f), "0" + ((GUIText)GetComponent(typeof(GUIText))).text, skin.customStyles[1]);
+		GUI.Label(new Rect(Screen.width * 0.926f, Screen.width * 0.006f, Screen.width * 0.2f, Screen.height * 0.07f), "0" + GetComponent<GUIText>().text, skin.customStyles[1]);
 	}
 
 	public virtual void Main()
