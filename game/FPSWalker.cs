@@ -12,18 +12,18 @@ public class FPSWalker : MonoBehaviour
 
 	public virtual void Start()
 	{
-		controller = (CharacterController)GetComponent(typeof(CharacterController));
+		controller = GetComponent<CharacterController>();
 	}
 
 	public virtual void Update()
 	{
 		// Axis input runs from -1 to 1 on each axis, so a diagonal moves faster than a straight
 		// line.
-		Vector3 vector = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
+		Vector3 moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
 		// Camera space means looking up or down adds vertical motion.
-		vector = cam.TransformDirection(vector);
-		vector *= speed;
-		controller.Move(vector * Time.deltaTime);
+		moveDirection = cam.TransformDirection(moveDirection);
+		moveDirection *= speed;
+		controller.Move(moveDirection * Time.deltaTime);
 	}
 
 	public virtual void Main()

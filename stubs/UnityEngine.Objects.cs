@@ -133,8 +133,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return gameObject.audio; } }
 		public Animation animation { get { return gameObject.animation; } }
 
-		public Component GetComponent (Type type) { return gameObject.GetComponent(type); }
-
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T>(); }
 
 		internal Component Copy () {
