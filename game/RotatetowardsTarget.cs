@@ -14,17 +14,16 @@ public class RotatetowardsTarget : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The parameter target hides the unused field target, so the assignment has no effect.
+	/// The parameter target hides the unused field target.
 	/// </summary>
 	public static void rotateTowardPoint(GameObject target, GameObject objectPos)
 	{
-		target = target;
-		Vector3 vector = target.transform.position - objectPos.transform.position;
+		Vector3 direction = target.transform.position - objectPos.transform.position;
 		// The turn is capped at 2 radians per second, and the distance toward the target is never
 		// changed.
 		float maxRadiansDelta = 2f * Time.deltaTime;
-		Vector3 vector2 = Vector3.RotateTowards(objectPos.transform.forward, vector, maxRadiansDelta, 0f);
-		objectPos.transform.rotation = Quaternion.LookRotation(vector2);
+		Vector3 newForward = Vector3.RotateTowards(objectPos.transform.forward, direction, maxRadiansDelta, 0f);
+		objectPos.transform.rotation = Quaternion.LookRotation(newForward);
 	}
 
 	public virtual void Main()
