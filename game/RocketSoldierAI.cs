@@ -7,7 +7,7 @@ public class RocketSoldierAI : MonoBehaviour
 
 	public float localSpeed = 9f;
 		
-	private float tempspeed = 0f;
+	private float runSpeed = 0f;
 		
 	public AnimationClip moveAnim = null;
 
@@ -21,7 +21,7 @@ public class RocketSoldierAI : MonoBehaviour
 
 	private GameObject rocketObject = null;
 
-	private GameObject prefebRL = null;
+	private GameObject firedRocket = null;
 
 	public GameObject rocketPostion = null;
 
@@ -60,18 +60,13 @@ public class RocketSoldierAI : MonoBehaviour
 	public virtual void Start()
 	{
 		// Saved so the run speed can be restored after attacks set localSpeed to zero.
-		tempspeed = localSpeed;
+		runSpeed = localSpeed;
 		model.animation[moveAnim.name].wrapMode = WrapMode.Loop;
 		model.animation[attackAnim.name].wrapMode = WrapMode.Once;
 		model.animation[IdleAnim.name].wrapMode = WrapMode.Once;
-		Component[] componentArray = GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof(Transform));
-		Transform transform = default(Transform);
-		int num = 0;
-		Component[] array = componentArray;
-		for (int length = array.Length; num < length; num++)
+		foreach (Transform child in GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof(Transform)))
 		{
-			transform = (Transform)array[num];
-			if (transform.gameObject.name == "Rocket")
+			if (child.gameObject.name == "Rocket")
 			{
 			}
 		}
@@ -81,7 +76,7 @@ public class RocketSoldierAI : MonoBehaviour
 	{
 		if (Vector3.Distance(model.position, player.position) > attackDist && !shouldNotRun)
 		{
-			if (model.transform.animation.IsPlaying("MRG_Daying_squat"))
+			if (model.animation.IsPlaying("MRG_Daying_squat"))
 			{
 				model.animation.Stop(moveAnim.name);
 			}
@@ -94,8 +89,8 @@ public class RocketSoldierAI : MonoBehaviour
 				model.eulerAngles = new Vector3(0f, model.eulerAngles.y, 0f);
 				// Forward step in the model's local space; with localSpeed 9 the soldier moves 9
 				// units per second.
-				Vector3 vector = model.TransformDirection(0f, 0f, localSpeed);
-				rigidbody.MovePosition(new Vector3(rigidbody.position.x, rigidbody.position.y, rigidbody.position.z) + vector * Time.deltaTime);
+				Vector3 velocity = model.TransformDirection(0f, 0f, localSpeed);
+				rigidbody.MovePosition(rigidbody.position + velocity * Time.deltaTime);
 				model.animation.Play(moveAnim.name);
 				print("runnning");
 				// The footstep sound is scheduled only once, because isZombieRun is never cleared
@@ -123,24 +118,24 @@ public class RocketSoldierAI : MonoBehaviour
 			// Out of range, the attack clip drops back to layer -1 and the saved speed is
 			// restored.
 			model.animation[attackAnim.name].layer = -1;
-			localSpeed = tempspeed;
+			localSpeed = runSpeed;
 			shouldNotRun = false;
 		}
 	}
 
 	public virtual void HideRocket()
 	{
-		Destroy(prefebRL);
+		Destroy(firedRocket);
 	}
 
 	public virtual void Attack()
 	{
-		Vector3 vector = target.transform.position - transform.position;
+		Vector3 direction = target.transform.position - transform.position;
 		// Only yaw is kept by zeroing x and z, so the rotation is no longer normalised.
-		Quaternion quaternion = Quaternion.LookRotation(vector * 2f);
-		quaternion.x = 0f;
-		quaternion.z = 0f;
-		transform.rotation = quaternion;
+		Quaternion rotation = Quaternion.LookRotation(direction * 2f);
+		rotation.x = 0f;
+		rotation.z = 0f;
+		transform.rotation = rotation;
 		if (!isAttackAnimationStart)
 		{
 			// Fires the first volley at once and then every 10 seconds; the flag keeps repeated
@@ -152,8 +147,7 @@ public class RocketSoldierAI : MonoBehaviour
 
 	public virtual void ZombieHitPlayer()
 	{
-		int num = Random.Range(0, 2);
-		if (num == 0)
+		if (Random.Range(0, 2) == 0)
 		{
 			audio.PlayOneShot(zombieAttack1, 2f);
 		}
@@ -176,42 +170,37 @@ public class RocketSoldierAI : MonoBehaviour
 			isRocketFire = false;
 			return;
 		}
-		Component[] componentArray = GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof(Transform));
-		Transform transform = default(Transform);
-		int num = 0;
-		Component[] array = componentArray;
-		for (int length = array.Length; num < length; num++)
+		foreach (Transform child in GameObject.Find("Marine_Troop_RocketGun").GetComponentsInChildren(typeof(Transform)))
 		{
-			transform = (Transform)array[num];
-			if (!(transform.gameObject.name == "Rocket"))
+			if (child.gameObject.name != "Rocket")
 			{
 				continue;
 			}
-			transform.gameObject.active = true;
+			child.gameObject.active = true;
 			// The physics components are added to the child named Rocket only once, on the first
 			// volley.
 			if (!isRigidBodyAdd)
 			{
-				transform.gameObject.AddComponent(typeof(Rigidbody));
-				transform.gameObject.AddComponent(typeof(BoxCollider));
-				transform.gameObject.tag = "Rocket";
-				transform.rigidbody.mass = 2f;
-				transform.rigidbody.useGravity = false;
+				child.gameObject.AddComponent(typeof(Rigidbody));
+				child.gameObject.AddComponent(typeof(BoxCollider));
+				child.gameObject.tag = "Rocket";
+				child.rigidbody.mass = 2f;
+				child.rigidbody.useGravity = false;
 				isRigidBodyAdd = true;
 			}
 			// isRocketInstantiate is never set, so every call fires a new clone.
 			if (!isRocketInstantiate)
 			{
 				print("Inside rocket instantiate");
-				rocketObject = transform.gameObject;
+				rocketObject = child.gameObject;
 				rocketObject.transform.localScale = new Vector3(0.5f, 0.4f, 0.3f);
-				prefebRL = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
-				if (prefebRL.rigidbody)
+				firedRocket = (GameObject)Instantiate(rocketObject, rocketPostion.transform.position, rocketPostion.transform.rotation);
+				if (firedRocket.rigidbody)
 				{
 					isRocketFire = true;
 					// The launch force is given in the soldier's local space: 700 up and 4000
 					// forward.
-					prefebRL.rigidbody.AddForce(this.transform.TransformDirection(new Vector3(0f, 700f, 4000f)));
+					firedRocket.rigidbody.AddForce(transform.TransformDirection(new Vector3(0f, 700f, 4000f)));
 					model.animation.Stop(moveAnim.name);
 					model.animation[attackAnim.name].layer = 2;
 					model.animation.Play(attackAnim.name);
@@ -221,11 +210,11 @@ public class RocketSoldierAI : MonoBehaviour
 				}
 				else
 				{
-					Destroy(prefebRL.gameObject);
+					Destroy(firedRocket);
 				}
 			}
 			// Moves the template rocket far off after the clone has been spawned.
-			transform.gameObject.transform.localPosition = new Vector3(100f, 110.294334f, 120f);
+			child.localPosition = new Vector3(100f, 110.294334f, 120f);
 		}
 	}
 
