@@ -6,18 +6,18 @@ public class AudioEffects : MonoBehaviour {
 	private bool desertSound ;
 
 	public AudioClip gunSounds;
-	private bool gunSounds2 ;
+	private bool gunSoundReady ;
 
 
 	void Start () {
 		desertSound = true ;
-		gunSounds2 = true;
+		gunSoundReady = true;
 	}
-	void Activateit ()  {
+	void ActivateDesertSound ()  {
 		desertSound = true ;
 	}
 	void ActivateGunSound ()  {
-		gunSounds2 = true ;
+		gunSoundReady = true ;
 	}
 	void Update () {
 
@@ -26,12 +26,12 @@ public class AudioEffects : MonoBehaviour {
 		if (desertSound) {
 			gameObject.audio.PlayOneShot (desert);
 			desertSound = false ; 
-			Invoke ("Activateit", 8);
+			Invoke ("ActivateDesertSound", 8);
 		} 
 
-		if (FPSInputController.attack && gunSounds2) {
+		if (FPSInputController.attack && gunSoundReady) {
 			gameObject.audio.PlayOneShot (gunSounds);
-			gunSounds2 = false ; 
+			gunSoundReady = false ; 
 			Invoke ("ActivateGunSound", 4);
 				}
 

@@ -1,18 +1,18 @@
 using UnityEngine;
 
 public class BackWing : MonoBehaviour {
-	float lerp; 
+	float spinSpeed; 
 	// Use this for initialization
 	void Start () {
-		lerp = 0 ;
+		spinSpeed = 0 ;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if(GamePlay.isPause == false){
 		// Spin rate eases toward 1000 degrees per second by a fixed fraction per frame.
-		lerp = Mathf.Lerp (lerp, 1000, Time.fixedDeltaTime*0.2f);
-		transform.Rotate (Time.deltaTime * lerp, 0 , 0 );
+		spinSpeed = Mathf.Lerp (spinSpeed, 1000, Time.fixedDeltaTime*0.2f);
+		transform.Rotate (Time.deltaTime * spinSpeed, 0 , 0 );
 		}
 	}
 }
